@@ -158,7 +158,7 @@ namespace CPM_ProjectScheduling
                   PenaltyCost = (Total_Project_Duration - Project_Max_Duration) * PenaltyCostRate;
             }
 
-            return ObjFun_TC_TO;
+            return ObjFun_TC_TO + PenaltyCost;
         }
 
         public static double[,] L_SHADE_PWI_CPM_TimeCostTradeoff_RV(double[,] ProjectInfo) // L_SHADE_PWI_CPM_TimeCostTradeoff
@@ -271,13 +271,13 @@ namespace CPM_ProjectScheduling
             int H_ptr = 0;
             List<double> TrackBestObjFun = new List<double>();
             List<double[,]> TrackBestDecisionVar = new List<double[,]>();
+            double[,] temp_DeltaX_n = new double[1, VarNum];
             while ((g < MaxNFE0) && (StagNumber_Termin < Max_Stag_Size))
             {
                 Console.WriteLine("g = {0}.", g);
                 double[,] temp_DeltaCF_DeltaXVar = new double[1, 2];
                 double[,] temp_DeltaCF = new double[1, 1];
                 double[,] temp_DeltaX = new double[1, VarNum];
-                double[,] temp_DeltaX_n = new double[1, VarNum];
 
                 temp_Pop.Clear();
 
@@ -526,6 +526,7 @@ namespace CPM_ProjectScheduling
                 /* Pattern Search */
                 int k_NumSample = 3;
                 double[,] PastSample = new double[k_NumSample, VarNum];  // store the 3 past collection 
+                temp_DeltaX_n = new double[1, VarNum];
                 if (temp_DeltaX.GetLength(0) >= (k_NumSample + 1))       // first row = 0
                 {
                     temp_DeltaX = MyMatrix.RemoveFirstRow(temp_DeltaX);
@@ -701,13 +702,13 @@ namespace CPM_ProjectScheduling
             int H_ptr = 0;
             List<double> TrackBestObjFun = new List<double>();
             List<double[,]> TrackBestDecisionVar = new List<double[,]>();
+            double[,] temp_DeltaX_n = new double[1, VarNum];
             while ((g < MaxNFE0) && (StagNumber_Termin < Max_Stag_Size))
             {
                 Console.WriteLine("g = {0}.", g); 
                 double[,] temp_DeltaCF_DeltaXVar = new double[1, 2];
                 double[,] temp_DeltaCF = new double[1, 1];
                 double[,] temp_DeltaX = new double[1, VarNum];
-                double[,] temp_DeltaX_n = new double[1, VarNum];
 
                 temp_Pop.Clear();
 
@@ -952,6 +953,7 @@ namespace CPM_ProjectScheduling
                 /* Pattern Search */
                 int k_NumSample = 3;
                 double[,] PastSample = new double[k_NumSample, VarNum];  // store the 3 past collection 
+                temp_DeltaX_n = new double[1, VarNum];
                 if(temp_DeltaX.GetLength(0) >= (k_NumSample+1))       // first row = 0
                 {
                     temp_DeltaX = MyMatrix.RemoveFirstRow(temp_DeltaX);
@@ -1329,13 +1331,13 @@ namespace CPM_ProjectScheduling
             int H_ptr = 0;
             List<double> TrackBestObjFun = new List<double>();
             List<double[,]> TrackBestDecisionVar = new List<double[,]>();
+            double[,] temp_DeltaX_n = new double[1, VarNum];
             while ((g < MaxNFE0) && (StagNumber_Termin < Max_Stag_Size))
             {
                 Console.WriteLine("g = {0}.", g);
                 double[,] temp_DeltaCF_DeltaXVar = new double[1, 2];
                 double[,] temp_DeltaCF = new double[1, 1];
                 double[,] temp_DeltaX = new double[1, VarNum];
-                double[,] temp_DeltaX_n = new double[1, VarNum];
 
                 temp_Pop.Clear();
 
@@ -1586,6 +1588,7 @@ namespace CPM_ProjectScheduling
                 /* Pattern Search */
                 int k_NumSample = 3;
                 double[,] PastSample = new double[k_NumSample, VarNum];  // store the 3 past collection 
+                temp_DeltaX_n = new double[1, VarNum];
                 if (temp_DeltaX.GetLength(0) >= (k_NumSample + 1))       // first row = 0
                 {
                     temp_DeltaX = MyMatrix.RemoveFirstRow(temp_DeltaX);
@@ -2516,13 +2519,13 @@ namespace CPM_ProjectScheduling
                 int H_ptr = 0;
                 List<double> TrackBestObjFun = new List<double>();
                 List<double[,]> TrackBestDecisionVar = new List<double[,]>();
+                double[,] temp_DeltaX_n = new double[1, D];
                 while ((g < MaxNFE0) && (StagNumber_Termin < Max_Stag_Size))
                 {
                     Console.WriteLine("g = {0}.", g);
                     double[,] temp_DeltaCF_DeltaXVar = new double[1, 2];
                     double[,] temp_DeltaCF = new double[1, 1];
                     double[,] temp_DeltaX = new double[1, D];
-                    double[,] temp_DeltaX_n = new double[1, D];
 
                     temp_Pop.Clear();
 
@@ -2766,6 +2769,7 @@ namespace CPM_ProjectScheduling
                     /* Pattern Search */
                     int k_NumSample = 3;
                     double[,] PastSample = new double[k_NumSample, VarNum];  // store the 3 past collection 
+                    temp_DeltaX_n = new double[1, D];
                     if (temp_DeltaX.GetLength(0) >= (k_NumSample + 1))       // first row = 0
                     {
                         temp_DeltaX = MyMatrix.RemoveFirstRow(temp_DeltaX);

@@ -5,7 +5,7 @@ namespace CPM_ProjectScheduling.Tests
     public class SchedulingModule_Tests
     {
         [Fact]
-        public void Compute_ObjFunction_TCTO_Adds_Indirect_Cost_Over_The_Longer_Merging_Path()
+        public void Compute_ObjFunction_TCTO_Adds_Indirect_Cost_Over_The_Longer_Merging_Path_And_A_Penalty_Past_The_Maximum()
         {
             Form1.GlobalData.projectInfo_Double = MyMatrix.ReadCsvFile(Form1_Tests.Sample("Project_Data.csv"));
             Form1.GlobalData.inputDataTCTO_Double = MyMatrix.ReadCsvFile(Form1_Tests.Sample("TimeCost_Data.csv"));
@@ -16,6 +16,10 @@ namespace CPM_ProjectScheduling.Tests
             // so the project takes 3 + 4 = 7; direct cost 300 + 250 + 500 + 800 = 1850, indirect 7 x 200
             double[,] Option = { { 0 }, { 0.4 }, { 1.6 }, { 0 }, { 1.2 }, { 0 } };
             Assert.Equal(1850 + 1400, SchedulingModule.Compute_ObjFunction_TCTO(Option));
+
+            // 2 time units past a maximum of 5, each charged the sum of the first option's costs, 2200
+            Form1.GlobalData.maximumProjectDuration = 5;
+            Assert.Equal(1850 + 1400 + 2 * 2200, SchedulingModule.Compute_ObjFunction_TCTO(Option));
         }
 
         [Fact]
