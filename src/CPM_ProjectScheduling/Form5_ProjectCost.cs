@@ -70,7 +70,8 @@ namespace CPM_ProjectScheduling
             }
 
             double[,] CumSum_Overall_Cost = new double[1, ES_collumn_size];
-            for(int i=1; i<ES_collumn_size; i++) //Remember, cumsum first element is always 0
+            CumSum_Overall_Cost[0, 0] = CumSum_of_col[0, 0];
+            for(int i=1; i<ES_collumn_size; i++)
             {
                 CumSum_Overall_Cost[0,i] = CumSum_Overall_Cost[0,i-1] + CumSum_of_col[0,i];
             }
@@ -137,7 +138,8 @@ namespace CPM_ProjectScheduling
 
 
             double[,] LS_CumSum_Overall_Cost = new double[1, LS_collumn_size];
-            for (int i = 1; i < LS_collumn_size; i++) //Remember, cumsum first element is always 0
+            LS_CumSum_Overall_Cost[0, 0] = LS_CumSum_of_col[0, 0];
+            for (int i = 1; i < LS_collumn_size; i++)
             {
                 LS_CumSum_Overall_Cost[0, i] = LS_CumSum_Overall_Cost[0, i - 1] + LS_CumSum_of_col[0, i];
             }
@@ -145,6 +147,7 @@ namespace CPM_ProjectScheduling
 
             //----------------- Done computing, we only need to find: CumSum_Overall_Cost, with ES_graph_duration
             string LineName1 = "Cumulative Cost - ES Schedule";
+            chart2.Series.Clear();
             chart2.Series.Add(LineName1);
             ES_graph_duration = Convert.ToInt16(Form1.GlobalData.act_EF[num_of_activity_cost - 1, 0]);
             chart2.Series[LineName1].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;

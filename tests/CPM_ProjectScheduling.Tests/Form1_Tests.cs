@@ -112,10 +112,10 @@ namespace CPM_ProjectScheduling.Tests
                 Form cost_form = Assert.Single(form.OwnedForms);
                 Press(cost_form, "Show_Project_Cost_Button");
 
-                // daily cost = cost / duration; the cumulative sum starts at 0 and adds days 1, 2, ... (Form5's rule)
+                // daily cost = cost / duration, summed from day 0 to the whole cost of 1700
                 // ES days: 450, 250, 300, 300, 200, 200   LS days: 150, 350, 300, 300, 300, 300
-                double[] ES_Cumulative = { 0, 250, 550, 850, 1050, 1250 };
-                double[] LS_Cumulative = { 0, 350, 650, 950, 1250, 1550 };
+                double[] ES_Cumulative = { 450, 700, 1000, 1300, 1500, 1700 };
+                double[] LS_Cumulative = { 150, 500, 800, 1100, 1400, 1700 };
                 Assert.Equal(
                     new[] { string.Join(", ", ES_Cumulative), string.Join(", ", LS_Cumulative) },
                     File.ReadAllLines(Save_Folder + "CPM_SchedulingResult/CumulativeCash_ES_LS.csv"));
@@ -124,6 +124,11 @@ namespace CPM_ProjectScheduling.Tests
                 Assert.Equal(ES_Cumulative, chart.Series["Cumulative Cost - ES Schedule"].Points);
                 Assert.Equal(LS_Cumulative, chart.Series["Cumulative Cost - LS Schedule"].Points);
                 Assert.Equal("Cost (USD)", chart.ChartAreas["ChartArea1"].AxisY.Title);
+
+                // pressed again, the chart holds the same two lines
+                Press(cost_form, "Show_Project_Cost_Button");
+                Assert.Equal(2, chart.Series.Count);
+                Assert.Equal(ES_Cumulative, chart.Series["Cumulative Cost - ES Schedule"].Points);
                 cost_form.Close();
             }
         }
