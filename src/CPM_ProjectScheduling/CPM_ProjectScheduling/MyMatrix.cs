@@ -155,7 +155,7 @@ namespace CPM_ProjectScheduling
             }
 
             StdD = StdD / (D - 1);
-            StdD = Math.Pow(StdD, 1.0);
+            StdD = Math.Pow(StdD, 1.5);
 
             return SkwVect / StdD;
 
@@ -237,9 +237,9 @@ namespace CPM_ProjectScheduling
         public static List<int> Linspace(int LB, int UB, int IntervalNumber)
         {
             List<int> Pts = new List<int>();
-            int IntervalSize = (UB - LB) / IntervalNumber;
+            int IntervalSize = Math.Max(1, (UB - LB) / IntervalNumber);
 
-           for (int i = 0; i < (UB - IntervalSize + 1); i=i+ IntervalSize)
+           for (int i = LB; i < (UB - IntervalSize + 1); i=i+ IntervalSize)
             {
                 Pts.Add(i);
             }
@@ -440,7 +440,7 @@ namespace CPM_ProjectScheduling
 
         public static int ComputeFactorial(int n)
         {
-            if (n == 1) return 1;
+            if (n <= 1) return 1;
             return n * ComputeFactorial(n - 1);
         }
 
@@ -792,7 +792,7 @@ namespace CPM_ProjectScheduling
             while (flag)
             {
                 flag = false;
-                for (int j = 0; j < x.Length - 1; j++)
+                for (int j = 0; j < x.GetLength(0) - 1; j++)
                 {
                     if (x[j,0] > x[j + 1,0])
                     {
