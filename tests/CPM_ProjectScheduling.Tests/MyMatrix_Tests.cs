@@ -27,7 +27,7 @@ namespace CPM_ProjectScheduling.Tests
         }
 
         [Fact]
-        public void BubbleSort_Of_A_Matrix_Sorts_Its_Rows_By_The_First_Column()
+        public void BubbleSort_Of_A_Matrix_Sorts_Its_First_Column_Over_All_Rows()
         {
             double[,] x = { { 3, 30 }, { 1, 10 }, { 2, 20 } };
             int[] idx = { 0, 1, 2 };
