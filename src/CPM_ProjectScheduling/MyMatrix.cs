@@ -2465,7 +2465,7 @@ namespace CPM_ProjectScheduling
 
 
 
-                double[] x = Helper(lum, b);
+                double[] x = SolveLU(lum, b);
 
 
 
@@ -2549,7 +2549,7 @@ namespace CPM_ProjectScheduling
             return toggle;
         } // MatrixDecompose
 
-        public static double[] Helper(double[][] luMatrix, double[] b)
+        public static double[] SolveLU(double[][] luMatrix, double[] b)
         {
             int n = luMatrix.Length;
             double[] x = new double[n];

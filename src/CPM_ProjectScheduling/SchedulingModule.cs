@@ -99,7 +99,7 @@ namespace CPM_ProjectScheduling
         }
 
         // here for the numerical representation of the crash option, we remove the continous value 
-        public static double Compute_ObjFunction_TCTO(double[,] Act_TC_Option_Real)  // Compute_ObjFunction_TCTO 
+        public static double Compute_ObjFunction_TCTO(double[,] Act_TC_Option_Real)
         {
             int numVar = Act_TC_Option_Real.GetLength(0);
             double[,] Act_TC_Option_Input = new double[numVar, 1];
@@ -161,7 +161,7 @@ namespace CPM_ProjectScheduling
             return ObjFun_TC_TO + PenaltyCost;
         }
 
-        public static double[,] L_SHADE_PWI_CPM_TimeCostTradeoff_RV(double[,] ProjectInfo) // L_SHADE_PWI_CPM_TimeCostTradeoff
+        public static double[,] L_SHADE_PWI_CPM_TimeCostTradeoff_RV(double[,] ProjectInfo)
         {
             /* PreProcessing of Constrained Problem */
             string SaveLoc = Form1.GlobalData.savedFileLoc + "SavedResult_TCTO/";
@@ -170,7 +170,7 @@ namespace CPM_ProjectScheduling
             int MaxNFE = 1000;
             int PopSize = 200;
             int DecisionVarNum = ProjectInfo.GetLength(0);
-            double MaxCrashTimeRatio = 0.5;
+            double MaxStagRatio = 0.5;
             /* Parameter Settings */
             
             int VarNum = DecisionVarNum;
@@ -233,10 +233,10 @@ namespace CPM_ProjectScheduling
             Pop = MyMatrix.ConvertListToMatrix(temp_Pop);
             CF_Pop = MyMatrix.CopyMatrixValue(CF_PopTemp);
             double PBestRate = 0.2;
-            int NPBeast = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
-            if (NPBeast < 1) { NPBeast = 1; }
-            double[,] pBest = new double[NPBeast, VarNum];
-            for (int i = 0; i < NPBeast; ++i)
+            int NPBest = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
+            if (NPBest < 1) { NPBest = 1; }
+            double[,] pBest = new double[NPBest, VarNum];
+            for (int i = 0; i < NPBest; ++i)
             {
                 for (int j = 0; j < VarNum; ++j)
                 {
@@ -253,7 +253,7 @@ namespace CPM_ProjectScheduling
             int H = 6;      // record the meanF(h) for the best 6 values 
             double[,] MFval = new double[1, H];
             double[,] MCval = new double[1, H];
-            int Max_Stag_Size = Convert.ToInt16(MaxNFE0 * MaxCrashTimeRatio);   // number of allowable STAG generations 
+            int Max_Stag_Size = Convert.ToInt16(MaxNFE0 * MaxStagRatio);   // number of allowable STAG generations 
             int StagNumber_Termin = 0;
             for (int i = 0; i < H; ++i)
             {
@@ -459,7 +459,7 @@ namespace CPM_ProjectScheduling
                     }
                 }
 
-                // Find best SM_F and CP_CR, 1.3, exclude MDE and BnB size = SH model in this adaptation. 2.3 Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
+                // Find best MF and MCR, exclude MDE and BnB size = SH model in this adaptation. Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
                 BestID_Vec = MyMatrix.CreateIndexVector(PopSize);
                 CF_PopTemp = MyMatrix.CopyMatrixValue(CF_Pop);
                 MyMatrix.BubbleSort(ref CF_PopTemp, ref BestID_Vec);
@@ -491,13 +491,13 @@ namespace CPM_ProjectScheduling
                 CF_Pop = MyMatrix.CopyMatrixValue(temp_CF_Pop);
                 PopSize = temp_PopSize;
 
-                NPBeast = Convert.ToInt16(PBestRate * PopSize);
-                if (NPBeast < 1)
+                NPBest = Convert.ToInt16(PBestRate * PopSize);
+                if (NPBest < 1)
                 {
-                    NPBeast = 1;
+                    NPBest = 1;
                 }
-                pBest = MyMatrix.GenerateOnesMatrix(NPBeast, VarNum);     //create the best vector population values
-                for (int i = 0; i < NPBeast; ++i)
+                pBest = MyMatrix.GenerateOnesMatrix(NPBest, VarNum);     //create the best vector population values
+                for (int i = 0; i < NPBest; ++i)
                 {
                     for (int j = 0; j < VarNum; ++j)
                     {
@@ -668,10 +668,10 @@ namespace CPM_ProjectScheduling
             Pop = MyMatrix.ConvertListToMatrix(temp_Pop);
             CF_Pop = MyMatrix.CopyMatrixValue(CF_PopTemp);
             double PBestRate = 0.2;
-            int NPBeast = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
-            if (NPBeast < 1) { NPBeast = 1; }
-            double[,] pBest = new double[NPBeast, VarNum];
-            for (int i = 0; i < NPBeast; ++i)
+            int NPBest = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
+            if (NPBest < 1) { NPBest = 1; }
+            double[,] pBest = new double[NPBest, VarNum];
+            for (int i = 0; i < NPBest; ++i)
             {
                 for (int j = 0; j < VarNum; ++j)
                 {
@@ -887,7 +887,7 @@ namespace CPM_ProjectScheduling
                     }                       
                 }
 
-                // Find best SM_F and CP_CR, 1.3, exclude MDE and BnB size = SH model in this adaptation. 2.3 Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
+                // Find best MF and MCR, exclude MDE and BnB size = SH model in this adaptation. Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
                 BestID_Vec = MyMatrix.CreateIndexVector(PopSize);
                 CF_PopTemp = MyMatrix.CopyMatrixValue(CF_Pop);
                 MyMatrix.BubbleSort(ref CF_PopTemp, ref BestID_Vec);
@@ -919,13 +919,13 @@ namespace CPM_ProjectScheduling
                 CF_Pop = MyMatrix.CopyMatrixValue(temp_CF_Pop);
                 PopSize = temp_PopSize;
 
-                NPBeast = Convert.ToInt16(PBestRate * PopSize);
-                if (NPBeast < 1)
+                NPBest = Convert.ToInt16(PBestRate * PopSize);
+                if (NPBest < 1)
                 {
-                    NPBeast = 1;
+                    NPBest = 1;
                 }
-                pBest = MyMatrix.GenerateOnesMatrix(NPBeast, VarNum);     //create the best vector population values
-                for (int i = 0; i < NPBeast; ++i)
+                pBest = MyMatrix.GenerateOnesMatrix(NPBest, VarNum);     //create the best vector population values
+                for (int i = 0; i < NPBest; ++i)
                 {
                     for (int j = 0; j < VarNum; ++j)
                     {
@@ -1208,7 +1208,7 @@ namespace CPM_ProjectScheduling
         {
             double[,] ProjectInfo = MyMatrix.ReadCsvFile("F:/[02] Data/CPM_Schedule_Prj3/Project3_Data.csv");
 
-            // [1.1] ---------------------------------------------- CPM SCHEDULE -----------------
+            // ---------------------------------------------- CPM SCHEDULE -----------------
 
             List<double[,]> CPM_Result = CPM_SchedulingV2(ProjectInfo);
 
@@ -1221,13 +1221,13 @@ namespace CPM_ProjectScheduling
 
             int DecisionVarNum = Early_Start.GetLength(0);
 
-            // [1.12] - PARAMETER TO CHANGE FOR RESOURCE LEVELING -------- INPUT FORM 1 ---------
+            // PARAMETER TO CHANGE FOR RESOURCE LEVELING -------- INPUT FORM 1 ---------
             string SaveLoc = "F:/L_SHADE_Results/";           // no space for foldername
             int PopSize = 100;         // BestPop Ratio = 20% : B
             int NumberOfAct = DecisionVarNum;
             int MaxG = 100;                                        // maximum number of generations
             double SufficientRate = 0.1;
-            // [1.15] --------------------------------------------------------------------------
+            // --------------------------------------------------------------------------
             CreateFolder(SaveLoc);
 
             /* Parameter Settings */
@@ -1293,10 +1293,10 @@ namespace CPM_ProjectScheduling
             Pop = MyMatrix.ConvertListToMatrix(temp_Pop);
             CF_Pop = MyMatrix.CopyMatrixValue(CF_PopTemp);
             double PBestRate = 0.2;
-            int NPBeast = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
-            if (NPBeast < 1) { NPBeast = 1; }
-            double[,] pBest = new double[NPBeast, VarNum];
-            for (int i = 0; i < NPBeast; ++i)
+            int NPBest = Convert.ToInt16(PBestRate * PopSize);  // convert to the number as row index .... therefore [NPBest-1]
+            if (NPBest < 1) { NPBest = 1; }
+            double[,] pBest = new double[NPBest, VarNum];
+            for (int i = 0; i < NPBest; ++i)
             {
                 for (int j = 0; j < VarNum; ++j)
                 {
@@ -1521,7 +1521,7 @@ namespace CPM_ProjectScheduling
                     }
                 }
 
-                // Find best SM_F and CP_CR, 1.3, exclude MDE and BnB size = SH model in this adaptation. 2.3 Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
+                // Find best MF and MCR, exclude MDE and BnB size = SH model in this adaptation. Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
                 BestID_Vec = MyMatrix.CreateIndexVector(PopSize);
                 CF_PopTemp = MyMatrix.CopyMatrixValue(CF_Pop);
                 MyMatrix.BubbleSort(ref CF_PopTemp, ref BestID_Vec);
@@ -1553,13 +1553,13 @@ namespace CPM_ProjectScheduling
                 CF_Pop = MyMatrix.CopyMatrixValue(temp_CF_Pop);
                 PopSize = temp_PopSize;
 
-                NPBeast = Convert.ToInt16(PBestRate * PopSize);
-                if (NPBeast < 1)
+                NPBest = Convert.ToInt16(PBestRate * PopSize);
+                if (NPBest < 1)
                 {
-                    NPBeast = 1;
+                    NPBest = 1;
                 }
-                pBest = MyMatrix.GenerateOnesMatrix(NPBeast, VarNum);     //create the best vector population values
-                for (int i = 0; i < NPBeast; ++i)
+                pBest = MyMatrix.GenerateOnesMatrix(NPBest, VarNum);     //create the best vector population values
+                for (int i = 0; i < NPBest; ++i)
                 {
                     for (int j = 0; j < VarNum; ++j)
                     {
@@ -1814,7 +1814,7 @@ namespace CPM_ProjectScheduling
         }
         #endregion
 
-        #region ConvertPredictActListtoMatrix
+        #region ConvertPredActListToPredMat
         public static double[,] ConvertPredActListToPredMat(double[,] Prec_ActMat)
         {
             int numRow = Prec_ActMat.GetLength(0);
@@ -2108,10 +2108,10 @@ namespace CPM_ProjectScheduling
                 Pop = MyMatrix.ConvertListToMatrix(temp_Pop);
                 CF_Pop = MyMatrix.CopyMatrixValue(CF_PopTemp);
                 double PBestRate = 0.2;
-                int NPBeast = Convert.ToInt16(PBestRate * PS);  // convert to the number as row index .... therefore [NPBest-1]
-                if (NPBeast < 1) { NPBeast = 1; }
-                double[,] pBest = new double[NPBeast, VarNum];
-                for (int i = 0; i < NPBeast; ++i)
+                int NPBest = Convert.ToInt16(PBestRate * PS);  // convert to the number as row index .... therefore [NPBest-1]
+                if (NPBest < 1) { NPBest = 1; }
+                double[,] pBest = new double[NPBest, VarNum];
+                for (int i = 0; i < NPBest; ++i)
                 {
                     for (int j = 0; j < VarNum; ++j)
                     {
@@ -2322,7 +2322,7 @@ namespace CPM_ProjectScheduling
                         }
                     }
 
-                    // Find best MF and MCR, 1.3, exclude MDE and BnB size = SH model in this adaptation. 2.3 Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
+                    // Find best MF and MCR, exclude MDE and BnB size = SH model in this adaptation. Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
                     BestID_Vec = MyMatrix.CreateIndexVector(PS);
                     CF_PopTemp = MyMatrix.CopyMatrixValue(CF_Pop);
                     MyMatrix.BubbleSort(ref CF_PopTemp, ref BestID_Vec);
@@ -2354,13 +2354,13 @@ namespace CPM_ProjectScheduling
                     CF_Pop = MyMatrix.CopyMatrixValue(temp_CF_Pop);
                     PS = temp_PopSize;
 
-                    NPBeast = Convert.ToInt16(PBestRate * PS);
-                    if (NPBeast < 1)
+                    NPBest = Convert.ToInt16(PBestRate * PS);
+                    if (NPBest < 1)
                     {
-                        NPBeast = 1;
+                        NPBest = 1;
                     }
-                    pBest = MyMatrix.GenerateOnesMatrix(NPBeast, VarNum);     //create the best vector population values
-                    for (int i = 0; i < NPBeast; ++i)
+                    pBest = MyMatrix.GenerateOnesMatrix(NPBest, VarNum);     //create the best vector population values
+                    for (int i = 0; i < NPBest; ++i)
                     {
                         for (int j = 0; j < VarNum; ++j)
                         {
@@ -2481,10 +2481,10 @@ namespace CPM_ProjectScheduling
                 Pop = MyMatrix.ConvertListToMatrix(temp_Pop);
                 CF_Pop = MyMatrix.CopyMatrixValue(CF_PopTemp);
                 double PBestRate = 0.2;
-                int NPBeast = Convert.ToInt16(PBestRate * PS);  // convert to the number as row index .... therefore [NPBest-1]
-                if (NPBeast < 1) { NPBeast = 1; }
-                double[,] pBest = new double[NPBeast, VarNum];
-                for (int i = 0; i < NPBeast; ++i)
+                int NPBest = Convert.ToInt16(PBestRate * PS);  // convert to the number as row index .... therefore [NPBest-1]
+                if (NPBest < 1) { NPBest = 1; }
+                double[,] pBest = new double[NPBest, VarNum];
+                for (int i = 0; i < NPBest; ++i)
                 {
                     for (int j = 0; j < VarNum; ++j)
                     {
@@ -2702,7 +2702,7 @@ namespace CPM_ProjectScheduling
                         }
                     }
 
-                    // Find best MF and MCR, 1.3, exclude MDE and BnB size = SH model in this adaptation. 2.3 Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
+                    // Find best MF and MCR, exclude MDE and BnB size = SH model in this adaptation. Reduction of Pop size. compare NFE rather than g. linear reduction rate NPg = round[(((PN1 - PN0)*NFE)/MaxNFE) + PN0];
                     BestID_Vec = MyMatrix.CreateIndexVector(PS);
                     CF_PopTemp = MyMatrix.CopyMatrixValue(CF_Pop);
                     MyMatrix.BubbleSort(ref CF_PopTemp, ref BestID_Vec);
@@ -2734,13 +2734,13 @@ namespace CPM_ProjectScheduling
                     CF_Pop = MyMatrix.CopyMatrixValue(temp_CF_Pop);
                     PS = temp_PopSize;
 
-                    NPBeast = Convert.ToInt16(PBestRate * PS);
-                    if (NPBeast < 1)
+                    NPBest = Convert.ToInt16(PBestRate * PS);
+                    if (NPBest < 1)
                     {
-                        NPBeast = 1;
+                        NPBest = 1;
                     }
-                    pBest = MyMatrix.GenerateOnesMatrix(NPBeast, VarNum);     //create the best vector population values
-                    for (int i = 0; i < NPBeast; ++i)
+                    pBest = MyMatrix.GenerateOnesMatrix(NPBest, VarNum);     //create the best vector population values
+                    for (int i = 0; i < NPBest; ++i)
                     {
                         for (int j = 0; j < VarNum; ++j)
                         {
