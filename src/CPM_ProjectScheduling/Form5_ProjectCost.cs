@@ -54,11 +54,10 @@ namespace CPM_ProjectScheduling
             
             for (int i = 0; i < num_of_activities; i++)
             {
-                int col = i;
                 //Construct a matrix where each row is an activity, each column is a day
-                for (int j = Convert.ToInt16(ES_Schedule_Transpose_Round[col, 0]); j < Convert.ToInt16(ES_laggedES[col, 0]); j++)
+                for (int j = Convert.ToInt16(ES_Schedule_Transpose_Round[i, 0]); j < Convert.ToInt16(ES_laggedES[i, 0]); j++)
                 {
-                    ESschedule_activity_daily_cost[col, j] = cost_rate[col,0];
+                    ESschedule_activity_daily_cost[i, j] = cost_rate[i,0];
                 }
             }
 
@@ -120,11 +119,10 @@ namespace CPM_ProjectScheduling
 
             for (int i = 0; i < num_of_activities; i++)
             {
-                int col = i;
                 //Construct a matrix where each row is an activity, each column is a day
-                for (int j = Convert.ToInt16(LS_Schedule_Transpose_Round[col, 0]); j < Convert.ToInt16(LS_laggedLS[col, 0]); j++)
+                for (int j = Convert.ToInt16(LS_Schedule_Transpose_Round[i, 0]); j < Convert.ToInt16(LS_laggedLS[i, 0]); j++)
                 {
-                    LSschedule_activity_daily_cost[col, j] = cost_rate[col, 0];
+                    LSschedule_activity_daily_cost[i, j] = cost_rate[i, 0];
                 }
             }
 

@@ -73,7 +73,6 @@ namespace CPM_ProjectScheduling
         public static double[,] SumMatrixColumn(double[,] Xm)
         {
             double[,] XmSum = new double[1, Xm.GetLength(1)];
-            double[,] XmMean = new double[1, Xm.GetLength(1)];
           
             for (int i = 0; i < Xm.GetLength(1); i++)
             {
@@ -954,8 +953,7 @@ namespace CPM_ProjectScheduling
 
         public static int Randi(int LB, int UB, Random rand)
         {
-            int OUT = LB + rand.Next(UB - LB);
-            return OUT;
+            return LB + rand.Next(UB - LB);
         }
 
         public static double[] Min_Of_Matrix_Column(double[,] X)
@@ -2102,18 +2100,15 @@ namespace CPM_ProjectScheduling
         public static double[,] MultiplyMatrix(double[,] a, double[,] b)     // C= A x B
         {
 
-            double[,] Am = a;
-            double[,] Bm = b;
-
-            double[,] Cm = new double[Am.GetLength(0), Bm.GetLength(1)];
+            double[,] Cm = new double[a.GetLength(0), b.GetLength(1)];
 
             for (int i = 0; i < Cm.GetLength(0); i++)
             {
                 for (int j = 0; j < Cm.GetLength(1); j++)
                 {
                     Cm[i, j] = 0;
-                    for (int k = 0; k < Am.GetLength(1); k++)
-                        Cm[i, j] = Cm[i, j] + Am[i, k] * Bm[k, j];
+                    for (int k = 0; k < a.GetLength(1); k++)
+                        Cm[i, j] = Cm[i, j] + a[i, k] * b[k, j];
                 }
             }
 

@@ -40,7 +40,7 @@ namespace CPM_ProjectScheduling
                 {
                     if (Precedence_Matrix[i, j] == 1)
                     {
-                        PredActList.Add( (int) j );             //zero element ! 
+                        PredActList.Add(j);             //zero element ! 
                     }                    
                 }
 
@@ -82,7 +82,7 @@ namespace CPM_ProjectScheduling
                 {
                     if (Predecessor_Matrix[i, j] == 1)
                     {
-                        SuccActList.Add((int)j);             //zero element ! 
+                        SuccActList.Add(j);             //zero element ! 
                     }
                 }
                 int NumSuccAct = SuccActList.Count;
@@ -127,7 +127,7 @@ namespace CPM_ProjectScheduling
             for (int i = 0; i < numVar; ++i)
             {
                double[,] CostRow = MyMatrix.ExtractMatrixRow(Cost, i);
-                ActCost_per_Option[i, 0] = CostRow[0, (int)Convert.ToInt16(Act_TC_Option_Input[i, 0])];
+                ActCost_per_Option[i, 0] = CostRow[0, Convert.ToInt16(Act_TC_Option_Input[i, 0])];
             }
             double Total_Direct_Cost = MyMatrix.SumMatrixElement(ActCost_per_Option);
 
@@ -136,7 +136,7 @@ namespace CPM_ProjectScheduling
             for (int i = 0; i < numVar; ++i)
             {
                 double[,] TimeRow = MyMatrix.ExtractMatrixRow(Time, i);
-                ActTime_per_Option[i, 0] = TimeRow[0, (int)Convert.ToInt16(Act_TC_Option_Input[i, 0])];
+                ActTime_per_Option[i, 0] = TimeRow[0, Convert.ToInt16(Act_TC_Option_Input[i, 0])];
             }
 
             double Indirect_Cost_Per_Unit_Time = Form1.GlobalData.indirectCostPerUnitTime;
@@ -1053,10 +1053,9 @@ namespace CPM_ProjectScheduling
             double[,] MyResourceMap = new double[ProjectActSize, MaxEFinish];
             for (int i = 0; i < ProjectActSize; ++i)
             {
-                int myi = i;
-                for (int j = Convert.ToInt16(Early_Start_Rounded[myi, 0]); j < Convert.ToInt16(Early_Finish[myi, 0]); ++j)
+                for (int j = Convert.ToInt16(Early_Start_Rounded[i, 0]); j < Convert.ToInt16(Early_Finish[i, 0]); ++j)
                 {
-                    MyResourceMap[myi, j] = ActResDemand[myi, 0];
+                    MyResourceMap[i, j] = ActResDemand[i, 0];
                 }
             }
 
@@ -1111,10 +1110,9 @@ namespace CPM_ProjectScheduling
             double[,] MyResourceMap = new double[ProjectActSize, MaxEFinish];
             for (int i = 0; i < ProjectActSize; ++i)
             {
-                int myi = i;
-                for (int j = Convert.ToInt16(Early_Start_Rounded[myi, 0]); j < Convert.ToInt16(Early_Finish[myi, 0]); ++j)
+                for (int j = Convert.ToInt16(Early_Start_Rounded[i, 0]); j < Convert.ToInt16(Early_Finish[i, 0]); ++j)
                 {
-                    MyResourceMap[myi, j] = ActResDemand[myi, 0];
+                    MyResourceMap[i, j] = ActResDemand[i, 0];
                 }
             }
 
@@ -1169,10 +1167,9 @@ namespace CPM_ProjectScheduling
             double[,] MyResourceMap = new double[ProjectActSize, MaxEFinish];
             for (int i = 0; i < ProjectActSize; ++i)
             {
-                int myi = i;
-                for (int j = Convert.ToInt16(Early_Start_Rounded[myi, 0]); j < Convert.ToInt16(Early_Finish[myi, 0]); ++j)
+                for (int j = Convert.ToInt16(Early_Start_Rounded[i, 0]); j < Convert.ToInt16(Early_Finish[i, 0]); ++j)
                 {
-                    MyResourceMap[myi, j] = ActResDemand[myi, 0];
+                    MyResourceMap[i, j] = ActResDemand[i, 0];
                 }
             }
 
@@ -1680,7 +1677,7 @@ namespace CPM_ProjectScheduling
                 {
                     if (Precedence_Matrix[i, j] == 1)
                     {
-                        PredActList.Add((int)j);             //zero element ! 
+                        PredActList.Add(j);             //zero element ! 
                     }
                 }
 
@@ -1721,7 +1718,7 @@ namespace CPM_ProjectScheduling
                 {
                     if (Predecessor_Matrix[i, j] == 1)
                     {
-                        SuccActList.Add((int)j);             //zero element ! 
+                        SuccActList.Add(j);             //zero element ! 
                     }
                 }
                 int NumSuccAct = SuccActList.Count;
@@ -1752,10 +1749,9 @@ namespace CPM_ProjectScheduling
             double[,] CPM_Early_Start_ResourceMap = new double[EndTimeIdx, MaxEFinish];
             for (int i = 0; i < EndTimeIdx; ++i)
             {
-                int myi = i;
-                for (int j = Convert.ToInt16(Early_Start[myi, 0]); j < Convert.ToInt16(Early_Finish[myi, 0]); ++j)
+                for (int j = Convert.ToInt16(Early_Start[i, 0]); j < Convert.ToInt16(Early_Finish[i, 0]); ++j)
                 {
-                    CPM_Early_Start_ResourceMap[myi, j] = ActResDemand[myi, 0];
+                    CPM_Early_Start_ResourceMap[i, j] = ActResDemand[i, 0];
                 }
             }
 
@@ -1770,10 +1766,9 @@ namespace CPM_ProjectScheduling
             double[,] CPM_Late_Start_ResourceMap = new double[EndTimeIdx, MaxEFinish];
             for (int i = 0; i < EndTimeIdx; ++i)
             {
-                int myi = i;
-                for (int j = Convert.ToInt16(Late_Start[myi, 0]); j < Convert.ToInt16(Late_Finish[myi, 0]); ++j)
+                for (int j = Convert.ToInt16(Late_Start[i, 0]); j < Convert.ToInt16(Late_Finish[i, 0]); ++j)
                 {
-                    CPM_Late_Start_ResourceMap[myi, j] = ActResDemand[myi, 0];
+                    CPM_Late_Start_ResourceMap[i, j] = ActResDemand[i, 0];
                 }
             }
 
@@ -1835,10 +1830,9 @@ namespace CPM_ProjectScheduling
 
         public static void CreateFolder(string FolderLoc)
         {
-            string path = FolderLoc;
-            if (!Directory.Exists(path))
+            if (!Directory.Exists(FolderLoc))
             {
-                Directory.CreateDirectory(path);
+                Directory.CreateDirectory(FolderLoc);
             }
         }
 
