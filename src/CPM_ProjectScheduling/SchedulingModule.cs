@@ -582,8 +582,7 @@ namespace CPM_ProjectScheduling
             MyMatrix.WriteMatrixToCsvFile(TrackBestObjFun_Mat, SaveLoc + "TrackBestCF_Mat.csv");
             MyMatrix.WriteMatrixToCsvFile(TrackBestDecisionVar_Mat, SaveLoc + "TrackBestSol_Mat.csv");
 
-            double[,] Trans_Sol_Rounded = MyMatrix.TransposeMatrix(Best_Sol_Rounded);
-            return Trans_Sol_Rounded;
+            return MyMatrix.TransposeMatrix(Best_Sol_Rounded);
 
         }
 
@@ -1010,8 +1009,7 @@ namespace CPM_ProjectScheduling
             MyMatrix.WriteMatrixToCsvFile(TrackBestObjFun_Mat, SaveLoc + "TrackBestCF_Mat.csv");
             MyMatrix.WriteMatrixToCsvFile(TrackBestDecisionVar_Mat, SaveLoc + "TrackBestSol_Mat.csv");
 
-            double[,] Trans_Sol_Rounded = MyMatrix.TransposeMatrix(Best_Sol_Rounded);
-            return Trans_Sol_Rounded;
+            return MyMatrix.TransposeMatrix(Best_Sol_Rounded);
         }
 
 
