@@ -32,7 +32,7 @@ namespace CPM_ProjectScheduling
             {
                 for (int j = 0; j < NC; j++)
                 {
-                    B[i, j] = Convert.ToInt16(A[i, j]);
+                    B[i, j] = Convert.ToInt32(A[i, j]);
                 }
             }
             return B;
@@ -254,7 +254,7 @@ namespace CPM_ProjectScheduling
             {
                 for (int j = 0; j < A.GetLength(1); j++)
             {
-                    B[i, j] = Convert.ToInt16(A[i, j]);
+                    B[i, j] = Convert.ToInt32(A[i, j]);
                 }
             }
             return B;
@@ -431,7 +431,7 @@ namespace CPM_ProjectScheduling
                 for (int j = 0; j < Ndim; j++)
                 {
                     Xs[i, j] = Word[j];
-                    X[i, j] = Convert.ToInt16(Xs[i, j]);
+                    X[i, j] = Convert.ToInt32(Xs[i, j]);
                 }
             }
             return X;
@@ -680,14 +680,14 @@ namespace CPM_ProjectScheduling
         {
             int[] array = Sort(x);
 
-            int idx = Convert.ToInt16( 0.5 * (array.Length - 1));
-            int lo = (int)Math.Floor(Convert.ToDouble(idx));
-            int hi = (int)Math.Ceiling(Convert.ToDouble(idx));
+            double idx = 0.5 * (array.Length - 1);
+            int lo = (int)Math.Floor(idx);
+            int hi = (int)Math.Ceiling(idx);
 
             if (lo == hi)
                 return array[lo];
 
-            return array[lo] + ((idx - lo) * (array[hi] - array[lo]));
+            return (int)(array[lo] + ((idx - lo) * (array[hi] - array[lo])));
         }
 
 
@@ -1756,7 +1756,7 @@ namespace CPM_ProjectScheduling
             {
                 for (int j = 0; j < NumCol; j++)
                 {
-                    arr1[i, j] = Convert.ToInt16(arr[i, j]) * x;
+                    arr1[i, j] = Convert.ToInt32(arr[i, j]) * x;
                 }
             }
 
@@ -1769,26 +1769,23 @@ namespace CPM_ProjectScheduling
 
             double[,] ArrData = new double[dim0, dim1];
             int counter = 0;
-            // Open the file.
-            StreamReader sr;
             char[] delimiterChars = { ',' };
-            sr = File.OpenText(csvFileName);
-
-            // Read the stream line by line.
-            while (!sr.EndOfStream)
+            // Open the file.
+            using (StreamReader sr = File.OpenText(csvFileName))
             {
-                string[] words = sr.ReadLine().Split(delimiterChars);
-
-                int Nw = words.Length;
-                for (int i = 0; i < Nw; i++)
+                // Read the stream line by line.
+                while (!sr.EndOfStream)
                 {
-                    ArrData[counter, i] = double.Parse(words[i]);
+                    string[] words = sr.ReadLine().Split(delimiterChars);
+
+                    int Nw = words.Length;
+                    for (int i = 0; i < Nw; i++)
+                    {
+                        ArrData[counter, i] = double.Parse(words[i]);
+                    }
+                    counter++;
                 }
-                counter++;
             }
-
-
-            sr.Close();
 
             return ArrData;
 
@@ -1800,26 +1797,23 @@ namespace CPM_ProjectScheduling
 
             int[,] ArrData = new int[dim0, dim1];
             int counter = 0;
-            // Open the file.
-            StreamReader sr;
             char[] delimiterChars = { ',' };
-            sr = File.OpenText(csvFileName);
-
-            // Read the stream line by line.
-            while (!sr.EndOfStream)
+            // Open the file.
+            using (StreamReader sr = File.OpenText(csvFileName))
             {
-                string[] words = sr.ReadLine().Split(delimiterChars);
-
-                int Nw = words.Length;
-                for (int i = 0; i < Nw; i++)
+                // Read the stream line by line.
+                while (!sr.EndOfStream)
                 {
-                    ArrData[counter, i] = int.Parse(words[i]);
+                    string[] words = sr.ReadLine().Split(delimiterChars);
+
+                    int Nw = words.Length;
+                    for (int i = 0; i < Nw; i++)
+                    {
+                        ArrData[counter, i] = int.Parse(words[i]);
+                    }
+                    counter++;
                 }
-                counter++;
             }
-
-
-            sr.Close();
 
             return ArrData;
 
