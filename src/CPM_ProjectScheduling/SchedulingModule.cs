@@ -417,7 +417,7 @@ namespace CPM_ProjectScheduling
                     temp_DeltaCF = MyMatrix.RemoveFirstRow(temp_DeltaCF);   // no need to use delta_X
                 }
 
-                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 0] != 0))
+                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 1] != 0))
                 {
 
                     if (temp_DeltaCF_DeltaXVar.GetLength(0) > 0)
@@ -844,7 +844,7 @@ namespace CPM_ProjectScheduling
                     temp_DeltaCF = MyMatrix.RemoveFirstRow(temp_DeltaCF);   // no need to use delta_X
                 }
 
-                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 0] != 0))
+                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 1] != 0))
                 {
 
                     if(temp_DeltaCF_DeltaXVar.GetLength(0) > 0)
@@ -1474,7 +1474,7 @@ namespace CPM_ProjectScheduling
                     temp_DeltaCF = MyMatrix.RemoveFirstRow(temp_DeltaCF);   // no need to use delta_X
                 }
 
-                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 0] != 0))
+                if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 1] != 0))
                 {
 
                     if (temp_DeltaCF_DeltaXVar.GetLength(0) > 0)
@@ -1860,7 +1860,7 @@ namespace CPM_ProjectScheduling
                         if (ProbModel > 0.8)
                         {
                             double[,] X = MyMatrix.ExtractMatrixRow(Pop, i);
-                            double[] myLevy = Levy(D);
+                            double[] myLevy = Levy(D, rand);
                             double[] myDist = new double[D];
                             for (int j = 0; j < D; ++j)
                             {
@@ -2272,7 +2272,7 @@ namespace CPM_ProjectScheduling
                         temp_DeltaCF = MyMatrix.RemoveFirstRow(temp_DeltaCF);
                     }
 
-                    if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 0] != 0))
+                    if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 1] != 0))
                     {
 
                         if (temp_DeltaCF_DeltaXVar.GetLength(0) > 0)
@@ -2652,7 +2652,7 @@ namespace CPM_ProjectScheduling
                         temp_DeltaCF = MyMatrix.RemoveFirstRow(temp_DeltaCF);   // no need to use delta_X
                     }
 
-                    if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 0] != 0))
+                    if ((temp_DeltaCF_DeltaXVar[0, 0] != 0) || (temp_DeltaCF_DeltaXVar[0, 1] != 0))
                     {
 
                         if (temp_DeltaCF_DeltaXVar.GetLength(0) > 0)
@@ -2835,10 +2835,9 @@ namespace CPM_ProjectScheduling
             #endregion
 
             #region Levy
-            public static double[] Levy(int d)
+            public static double[] Levy(int d, Random rand)
             {
                 double beta = 0.6966;
-                Random rand = new Random();
                 double scale = 1;
                 double[] sigmaU = new double[d];
                 for (int i = 0; i < d; ++i)
