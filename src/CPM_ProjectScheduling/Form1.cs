@@ -30,6 +30,10 @@ namespace CPM_ProjectScheduling
         {
             GlobalData.projectInfo_Double = MyMatrix.ReadCsvFile(Project_Data_TextBox.Text);
             GlobalData.savedFileLoc = Save_Folder_TextBox.Text;
+            if (GlobalData.savedFileLoc != "" && !GlobalData.savedFileLoc.EndsWith("/") && !GlobalData.savedFileLoc.EndsWith(@"\"))
+            {
+                GlobalData.savedFileLoc += "/";
+            }
         }
 
         private void Show_Result(string[] Column_Names, string[,] Result_Table)
